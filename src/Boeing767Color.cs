@@ -1,0 +1,109 @@
+using UnityEngine;
+using System.Collections;
+/// <summary>
+/// Tints up to ten assigned materials with one of seven preset colours.
+/// </summary>
+public class Boeing767Color : MonoBehaviour {
+	int corAtual=0;
+	public Material mat0;
+	public Material mat1;
+	public Material mat2;
+	public Material mat3;
+	public Material mat4;
+	public Material mat5;
+	public Material mat6;
+	public Material mat7;
+	public Material mat8;
+	public Material mat9;
+	
+	ArrayList lstCores;
+	
+	// Use this for initialization
+	void Start () {
+	
+	
+		// Only assigned slots are kept, in slot order, so empty slots leave no gaps.
+		lstCores = new ArrayList();
+		if(mat0 != null){
+			lstCores.Add(mat0);
+		}
+		
+		if(mat1 != null){
+			lstCores.Add(mat1);
+		}
+		
+		if(mat2 != null){
+			lstCores.Add(mat2);
+		}
+		
+		if(mat3 != null){
+			lstCores.Add(mat3);
+		}
+		
+		if(mat4 != null){
+			lstCores.Add(mat4);
+		}
+		
+		if(mat5 != null){
+			lstCores.Add(mat5);
+		}
+		
+		if(mat6 != null){
+			lstCores.Add(mat6);
+		}
+		
+		if(mat7 != null){
+			lstCores.Add(mat7);
+		}
+		
+		if(mat8 != null){
+			lstCores.Add(mat8);
+		}
+		
+		if(mat9 != null){
+			lstCores.Add(mat9);
+		}
+		// Must follow the list build, since changeColor loops over it; starts on white.
+		changeColor(0);
+	}
+	
+	
+	/// <summary>
+	/// With no Update here, the tint changes only through calls to this method.
+	/// </summary>
+	public void changeColor(int cor){
+		corAtual = cor;
+		// An index outside 0–6 matches no case and keeps this colour.
+		Color asdf = new Color (1,0,0,0);
+		switch(cor){
+			case 0:
+				asdf = new Color (1,1,1,1);
+				break;
+			case 1:
+				asdf = new Color (0.9f,0.21f,0.17f,1);
+				break;
+			case 2:
+				asdf = new Color (0.6f,0.6f,0.6f,1);
+				break;
+			case 3:
+				asdf = new Color (0.8f,0.55f,1,1);
+				break;
+			case 4:
+				asdf = new Color (0,0.21f,0.17f,1);
+				break;
+			case 5:
+				asdf = new Color (0.2f,0.2f,0.2f,1);
+				break;
+			case 6:
+				asdf = new Color (8,0.73f,0.33f,1);
+				break;
+			
+		}
+		
+		for(int i = 0;i < lstCores.Count;i++){
+			Material mat = (Material) lstCores[i];
+			mat.SetColor("_Color",asdf);
+		}
+	}
+
+}
