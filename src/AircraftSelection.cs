@@ -4,6 +4,7 @@ public class AircraftSelection : MonoBehaviour {
 	
 	public enum AircraftType
 	{
+		none = 0,
 		c172 = 1,
 		b747 = 2,
 		a340 = 3,

@@ -44,12 +44,10 @@ public class MissionMapController : MonoBehaviour {
 
 		int labelIndex = 0;
 		for(int i = 0; i < missionLoader.listOfMissions.Length; i++){
-			listOfLabelMissions[i].text = "";
 			if(missionLoader.listOfMissions[i].airportIndex == index){
 				this.listOfLabelMissions[labelIndex].text = missionLoader.listOfMissions[i].shortDescription;
-				string missionComplete = "Misson" + missionLoader.listOfMissions[i].index + "Completed";
-				int complete = PlayerPrefs.GetInt(missionComplete);
-				if(complete == 1){
+				int complete = PlayerPrefs.GetInt(BotaoMissionManager.KEY_MISSION_COMPLETE + missionLoader.listOfMissions[i].index);
+				if(complete == 2){
 					this.listOfChecks[labelIndex].SetActive(true);
 				}else{
 					this.listOfChecks[labelIndex].SetActive(false);
@@ -76,6 +74,7 @@ public class MissionMapController : MonoBehaviour {
 				if(this.listOfLabelMissions[index].text.CompareTo(missionLoader.listOfMissions[i].shortDescription) == 0){
 					this.labelMissionTitle.text = missionLoader.listOfMissions[i].title;
 					this.labelMissionDescription.text = missionLoader.listOfMissions[i].description;
+					BotaoMissionManager.missaoSelecionada = missionLoader.listOfMissions[i].index;
 				}
 			}
 		}

@@ -99,17 +99,8 @@ public class ScrollbarController : MonoBehaviour
 		}
 		else
 		{
-			// Abs drops the sign, so x = -2.0 with stepSize 1.25 gives step 1 and a target of
-			// +1.25, not -1.25.
-			scrollStep = (int)Mathf.Abs(toolbar.localPosition.x/stepSize);
+			scrollStep = Mathf.RoundToInt(toolbar.localPosition.x/stepSize);
 			
-			float remainder = scrollStep*stepSize;
-		
-			if(Mathf.Abs(remainder) > (stepSize/2.0f))
-			{
-				scrollStep++;
-			}
-		
 			float valueX = scrollStep*stepSize;
 			
 			// Clamping keeps the snapped target inside the bounds, even when rounding up one step
