@@ -77,7 +77,7 @@ public static class Scenes
 		Camera hud = HudCamera(null);
 		Material fader = Mat("Fader", new Color(0, 0, 0, 0));
 		Paint(Obj("Fader", null, 0, 0, -5), fader);
-		GameObject transitionFX = Engine.Prefab(() => { GameObject o = new GameObject("TransitionFX"); Add<SoundPlayer>(o); return o; });
+		GameObject transitionFX = Engine.Prefab(() => { GameObject o = new GameObject("TransitionFX"); Add<SoundPlayer>(o).audio.clip = new AudioClip { length = 1f }; return o; });
 		Transform selectedOption = Obj("SelectedOption", null, -4, -4.6f, 0).transform;
 
 		GameObject toolbar = Obj("Toolbar", null, 0, -4, 0);
@@ -433,6 +433,7 @@ public static class Scenes
 		Box(player, 10f, 2f, 10f).center = new Vector3(0, 1, 0);
 		if (PlayerPrefs.GetInt("FreeFlightModel") == 1)
 		{
+			body.mass = 4000f;
 			Add<FlyScriptMouse>(player);
 		}
 		else

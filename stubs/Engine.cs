@@ -90,7 +90,7 @@ namespace UnityEngine
 				else timers.Remove(t);
 				if (!t.target.destroyed) Call(t.target, t.method, null, false);
 			}
-			foreach (Component c in Live()) Call(c, "LateUpdate", null, false);
+			foreach (Component c in Live().Where(c => c.started)) Call(c, "LateUpdate", null, false);
 			Input.EndFrame();
 			if (pendingLevel != null) LoadScene(pendingLevel);
 		}
@@ -237,7 +237,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (!(f.IsPublic && !f.IsNotSerialized) && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (!(f.IsPublic && (f.Attributes & FieldAttributes.NotSerialized) == 0) && f.GetCustomAttribute<SerializeField>() == null) continue;
 					object value = f.GetValue(source);
 					Array array = value as Array;
 					if (array != null && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()))
