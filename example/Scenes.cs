@@ -312,6 +312,7 @@ public static class Scenes
 			dynamic sounds = plane.AddComponent(soundControl);
 			sounds.acc = Sound(Obj("EngineAcc", plane.transform, 0, 0, 0), 2f);
 			sounds.idle = Sound(Obj("EngineIdle", plane.transform, 0, 0, 0), 2f);
+			sounds.idle.loop = true;
 			sounds.idleAfter = 60;
 			GameObject landingGear = Obj("LandingGear", plane.transform, 0, 0, 0);
 			Add<Animation>(landingGear).clips.Add("Gear");
@@ -378,7 +379,7 @@ public static class Scenes
 		}
 		GameObject building = Obj("Building", airports[0].transform, 0, 0, 700);
 		building.tag = "WRONG_COLISION";
-		Box(building, 60f, 60f, 20f).center = new Vector3(0, 30, 0);
+		Box(building, 100f, 60f, 20f).center = new Vector3(0, 30, 0);
 		performance.obj0 = airports[0];
 		performance.obj1 = airports[1];
 		performance.obj2 = airports[2];

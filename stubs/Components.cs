@@ -61,17 +61,18 @@ namespace UnityEngine
 		public float length = 1f;
 	}
 
-	/// <summary>Plays nothing: isPlaying holds while the clip would last.</summary>
+	/// <summary>Plays nothing: isPlaying holds while the clip would last, or until Stop when it loops.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
+		public bool loop;
 		public float volume = 1f;
 		public float pitch = 1f;
 		float startTime = float.NaN;
 
 		public void Play() { startTime = Time.time; }
 		public void Stop() { startTime = float.NaN; }
-		public bool isPlaying { get { return clip != null && Time.time - startTime < clip.length; } }
+		public bool isPlaying { get { return clip != null && Time.time - startTime < (loop ? float.MaxValue : clip.length); } }
 	}
 
 	public class AnimationState
