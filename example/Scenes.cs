@@ -72,6 +72,24 @@ public static class Scenes
 		return Add<Camera>(Obj("CameraHUD", parent, 0, 0, -10));
 	}
 
+	/// <summary>
+	/// NAMEScrollbar with its ScrollbarController and the strip NAMEStrip, whose slots lie stepSize apart from
+	/// 0 to stepSize*slots; the strip is dragged by a band below its buttons.
+	/// </summary>
+	static ScrollbarController Strip(string name, float x, float y, Camera hud, float stepSize, int slots, float below)
+	{
+		ScrollbarController scrollbar = Add<ScrollbarController>(Obj(name + "Scrollbar", null, x, y, 0));
+		GameObject strip = Obj(name + "Strip", scrollbar.transform, 0, 0, 0);
+		float length = -stepSize * slots;
+		Box(strip, length + 1f, 0.3f, 0.1f).center = new Vector3(length / 2f, -below, 0);
+		scrollbar.cameraHUD = hud;
+		scrollbar.toolbar = strip.transform;
+		scrollbar.stepSize = stepSize;
+		scrollbar.minValueX = stepSize * slots;
+		scrollbar.maxValueX = 0f;
+		return scrollbar;
+	}
+
 	static void MainMenu()
 	{
 		Camera hud = HudCamera(null);
@@ -111,42 +129,28 @@ public static class Scenes
 		aircraftInfo.SetActive(false);
 
 		// The aircraft strip: slots 1.25 apart, the strip moving left from 0 to -5.
-		GameObject aircraftScrollbar = Obj("AircraftScrollbar", null, 0, -2.5f, 0);
-		ScrollbarController scrollbar = Add<ScrollbarController>(aircraftScrollbar);
-		GameObject aircraftStrip = Obj("AircraftStrip", aircraftScrollbar.transform, 0, 0, 0);
-		Box(aircraftStrip, 7f, 0.4f, 0.1f).center = new Vector3(2.5f, -0.6f, 0);
-		ToolbarAircraftController toolbarAircraft = Add<ToolbarAircraftController>(aircraftStrip);
+		ScrollbarController scrollbar = Strip("Aircraft", 0, -2.5f, hud, -1.25f, 5, 0.6f);
+		Transform aircraftStrip = scrollbar.toolbar;
+		ToolbarAircraftController toolbarAircraft = Add<ToolbarAircraftController>(aircraftStrip.gameObject);
 		toolbarAircraft.soundTransitionFX = transitionFX;
-		toolbarAircraft.buttonCessna172 = Button("StripCessna172", aircraftStrip.transform, 0, 0, 1f, 0.6f);
-		toolbarAircraft.buttonBoeing747 = Button("StripBoeing747", aircraftStrip.transform, 1.25f, 0, 1f, 0.6f);
-		toolbarAircraft.buttonA340 = Button("StripA340", aircraftStrip.transform, 2.5f, 0, 1f, 0.6f);
-		toolbarAircraft.buttonBoeing767 = Button("StripBoeing767", aircraftStrip.transform, 3.75f, 0, 1f, 0.6f);
-		toolbarAircraft.buttonLearjet45 = Button("StripLearjet45", aircraftStrip.transform, 5f, 0, 1f, 0.6f);
-		scrollbar.cameraHUD = hud;
-		scrollbar.toolbar = aircraftStrip.transform;
-		scrollbar.stepSize = -1.25f;
-		scrollbar.minValueX = -5f;
-		scrollbar.maxValueX = 0f;
-		aircraftScrollbar.SetActive(false);
+		toolbarAircraft.buttonCessna172 = Button("StripCessna172", aircraftStrip, 0, 0, 1f, 0.6f);
+		toolbarAircraft.buttonBoeing747 = Button("StripBoeing747", aircraftStrip, 1.25f, 0, 1f, 0.6f);
+		toolbarAircraft.buttonA340 = Button("StripA340", aircraftStrip, 2.5f, 0, 1f, 0.6f);
+		toolbarAircraft.buttonBoeing767 = Button("StripBoeing767", aircraftStrip, 3.75f, 0, 1f, 0.6f);
+		toolbarAircraft.buttonLearjet45 = Button("StripLearjet45", aircraftStrip, 5f, 0, 1f, 0.6f);
+		scrollbar.gameObject.SetActive(false);
 
 		// The colour strip: slots 0.5 apart, from 0 to -3.
-		GameObject colorScrollbar = Obj("ColorScrollbar", null, 1, 4.3f, 0);
-		ScrollbarController scrollbarColor = Add<ScrollbarController>(colorScrollbar);
-		GameObject colorStrip = Obj("ColorStrip", colorScrollbar.transform, 0, 0, 0);
-		Box(colorStrip, 4f, 0.3f, 0.1f).center = new Vector3(1.5f, -0.4f, 0);
-		ToolbarColorController toolbarColor = Add<ToolbarColorController>(colorStrip);
-		toolbarColor.buttonWhire = Button("ColorWhite", colorStrip.transform, 0, 0, 0.4f, 0.4f);
-		toolbarColor.buttonRed = Button("ColorRed", colorStrip.transform, 0.5f, 0, 0.4f, 0.4f);
-		toolbarColor.buttonGray = Button("ColorGray", colorStrip.transform, 1f, 0, 0.4f, 0.4f);
-		toolbarColor.buttonBlue = Button("ColorBlue", colorStrip.transform, 1.5f, 0, 0.4f, 0.4f);
-		toolbarColor.buttonGreen = Button("ColorGreen", colorStrip.transform, 2f, 0, 0.4f, 0.4f);
-		toolbarColor.buttonBlack = Button("ColorBlack", colorStrip.transform, 2.5f, 0, 0.4f, 0.4f);
-		toolbarColor.buttonOrange = Button("ColorOrange", colorStrip.transform, 3f, 0, 0.4f, 0.4f);
-		scrollbarColor.cameraHUD = hud;
-		scrollbarColor.toolbar = colorStrip.transform;
-		scrollbarColor.stepSize = -0.5f;
-		scrollbarColor.minValueX = -3f;
-		scrollbarColor.maxValueX = 0f;
+		ScrollbarController scrollbarColor = Strip("Color", 1, 4.3f, hud, -0.5f, 6, 0.4f);
+		Transform colorStrip = scrollbarColor.toolbar;
+		ToolbarColorController toolbarColor = Add<ToolbarColorController>(colorStrip.gameObject);
+		toolbarColor.buttonWhire = Button("ColorWhite", colorStrip, 0, 0, 0.4f, 0.4f);
+		toolbarColor.buttonRed = Button("ColorRed", colorStrip, 0.5f, 0, 0.4f, 0.4f);
+		toolbarColor.buttonGray = Button("ColorGray", colorStrip, 1f, 0, 0.4f, 0.4f);
+		toolbarColor.buttonBlue = Button("ColorBlue", colorStrip, 1.5f, 0, 0.4f, 0.4f);
+		toolbarColor.buttonGreen = Button("ColorGreen", colorStrip, 2f, 0, 0.4f, 0.4f);
+		toolbarColor.buttonBlack = Button("ColorBlack", colorStrip, 2.5f, 0, 0.4f, 0.4f);
+		toolbarColor.buttonOrange = Button("ColorOrange", colorStrip, 3f, 0, 0.4f, 0.4f);
 
 		// Behind the rest: the area that turns the model.
 		GameObject rotationArea = Obj("RotationArea", null, 0, 0, 5);
