@@ -17,7 +17,7 @@ public class MoveAirplane : BasicPlane {
 	// Degrees per second of turn for each degree of bank.
 	public float fatorCurva = 0.5f;
 	// m/s² lost rolling on a runway, and m/s of sink below take-off speed.
-	public float atrito = 1.5f;
+	public float atrito = 2f;
 	public float afundamento = 5f;
 
 	private Vector3 torque;
@@ -29,7 +29,7 @@ public class MoveAirplane : BasicPlane {
 		// TRUST_ENGINE is in kN per engine.
 		aceleracaoMaxima = TRUST_ENGINE*NUMBER_OF_ENGINES*1000/MASS;
 
-		speed = MISSION_MANAGER.INITIAL_SPEED;
+		speed = Mathf.Min(MISSION_MANAGER.INITIAL_SPEED, SPEED_MAX);
 		ACT_LEVER.throttle = MISSION_MANAGER.INITIAL_THROTTLE;
 		setPotencia(ACT_LEVER.throttle);
 	}

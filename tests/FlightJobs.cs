@@ -79,7 +79,7 @@ public class FlightJobs : GameTest
 	public void HittingABuildingExplodesThePlaneAndReturnsToTheMenuUnsaved()
 	{
 		Fly(3);
-		Run("drag Lever 0 90 0.3", "wait 12");
+		Run("drag Lever 0 90 0.3", "wait 16");
 		MoveAirplane plane = Plane;
 		Assert.Equal("WRONG_COLISION", plane.tagCollided);
 		Assert.True(plane.gameover);
