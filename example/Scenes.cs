@@ -296,7 +296,7 @@ public static class Scenes
 		GameObject runway = Obj("Runway_" + code, parent, 0, 0, 0);
 		runway.transform.position = position;
 		runway.tag = "Runway_" + code;
-		Box(runway, 1400f, 1f, 1400f).center = new Vector3(0, -0.5f, 0);
+		Box(runway, 1500f, 1f, 1500f).center = new Vector3(0, -0.5f, 0);
 		return runway;
 	}
 
@@ -381,9 +381,9 @@ public static class Scenes
 			airports[i] = Obj("Airport_" + AirportCodes[i], null, positions[i].x, positions[i].y, positions[i].z);
 			Runway(AirportCodes[i], airports[i].transform, positions[i]);
 		}
-		GameObject building = Obj("Building", airports[0].transform, 0, 0, 900);
+		GameObject building = Obj("Building", airports[0].transform, 0, 0, 1300);
 		building.tag = "WRONG_COLISION";
-		Box(building, 160f, 60f, 20f).center = new Vector3(0, 30, 0);
+		Box(building, 160f, 30f, 20f).center = new Vector3(0, 15, 0);
 		performance.obj0 = airports[0];
 		performance.obj1 = airports[1];
 		performance.obj2 = airports[2];

@@ -16,8 +16,8 @@ public class MoveAirplane : BasicPlane {
 	public float velocidadeRolagem = 45f;
 	// Degrees per second of turn for each degree of bank.
 	public float fatorCurva = 0.5f;
-	// m/s² lost rolling on a runway, and m/s of sink below take-off speed.
-	public float atrito = 2f;
+	// m/s² of braking on a runway with the throttle at 0, and m/s of sink below take-off speed.
+	public float freio = 2f;
 	public float afundamento = 5f;
 
 	private Vector3 torque;
@@ -51,7 +51,7 @@ public class MoveAirplane : BasicPlane {
 		float vMax = SPEED_MAX/3.6f;
 		float empuxo = (percentTrote<0)?0:percentTrote*aceleracaoMaxima;
 		float arrasto = aceleracaoMaxima*(v*v)/(vMax*vMax);
-		v += (empuxo - arrasto - (isLandedOnRunway?atrito:0))*dt;
+		v += (empuxo - arrasto - ((isLandedOnRunway && percentTrote<=0)?freio:0))*dt;
 		speed = Mathf.Clamp(v*3.6f, 0, SPEED_MAX);
 		v = speed/3.6f;
 

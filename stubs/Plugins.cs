@@ -3,7 +3,7 @@
 // call (payForTest) makes it answer paid. PublishManager answers an app-store build, never PublishedByMe.
 using UnityEngine;
 
-public enum AdMobAdPlacement { Top, Bottom, READY_SCREEN }
+public enum AdMobAdPlacement { Bottom, READY_SCREEN }
 
 public class AdMobUIManager
 {

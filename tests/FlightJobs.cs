@@ -79,8 +79,10 @@ public class FlightJobs : GameTest
 	public void HittingABuildingExplodesThePlaneAndReturnsToTheMenuUnsaved()
 	{
 		Fly(3);
-		Run("drag Lever 0 90 0.3", "wait 16");
+		Run("drag Lever 0 90 0.3");
 		MoveAirplane plane = Plane;
+		WaitFor(() => plane.gameover, 30);
+		Run("wait 0.05");
 		Assert.Equal("WRONG_COLISION", plane.tagCollided);
 		Assert.True(plane.gameover);
 		Assert.Equal(0f, plane.speed);

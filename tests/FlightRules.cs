@@ -90,7 +90,7 @@ public class FlightRules : GameTest
 	{
 		Fly(0);
 		Run("hold UpArrow 2");
-		while (!Plane.gameover) Run("wait 0.017");
+		WaitFor(() => Plane.gameover, 10);
 		Assert.True(Plane.transform.position.y < 0.1f);
 		Assert.True(Active("Explosion"));
 		Run("wait 2.9");
@@ -141,6 +141,16 @@ public class FlightRules : GameTest
 		Assert.True(Plane.speed > 40f && Plane.speed < Plane.SPEED_TAKE_OFF, "speed " + Plane.speed);
 		Assert.True(Plane.isLandedOnRunway);
 		Assert.True(Plane.transform.position.y < GAME_CONFIG.AIRPORT_POS_SBGL.y + 0.5f);
+	}
+
+	[Fact]
+	public void A747AtFullThrottleLeavesTheRunwayAndClimbsPast3000Feet()
+	{
+		Fly(11);
+		Run("drag Lever 0 90 0.3", "wait 21");
+		Assert.True(Plane.speed >= Plane.SPEED_TAKE_OFF);
+		Run("hold DownArrow 1", "wait 10");
+		Assert.True(Plane.transform.position.y > 131.71f);
 	}
 
 	[Fact]

@@ -66,6 +66,13 @@ public abstract class GameTest : IDisposable
 		return Get<TextMesh>(name).text;
 	}
 
+	/// <summary>Runs frames until the condition holds, for at most the time given.</summary>
+	protected static void WaitFor(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 60f && !condition(); i++) Run("wait 0.017");
+		Assert.True(condition());
+	}
+
 	/// <summary>Starts FlightSim on a mission and lets the plane settle.</summary>
 	protected static void Fly(int mission)
 	{
