@@ -98,7 +98,7 @@ public class MenuJobs : GameTest
 	public void BuyingAnAircraftAsksBillingAndOnlyAPaidAnswerOwnsIt()
 	{
 		Run("scene MainMenu", "wait 1", "click Buy", "wait 1.5", "click StripBoeing747", "wait 1.5", "click BuyButton");
-		Assert.Equal(1, Printed("Billing buyProductWithId com.jalderex.fsxtreme.boing0747.paid: not paid"));
+		Assert.Equal(1, Printed("Billing buyProductWithId " + AircraftPurchaseController.PURCHASE_BOEING_747 + ": not paid"));
 		Assert.Equal(0, PlayerPrefs.GetInt("OWNb747"));
 		Assert.True(Active("BuyInfo"));
 

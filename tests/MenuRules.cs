@@ -20,7 +20,7 @@ public class MenuRules : GameTest
 		Run("scene MainMenu", "wait 1", "click MissionMap", "wait 1.5", "click AirportSDSK", "wait 0.5", "click MissionLabel3");
 		Assert.Equal(25, BotaoMissionManager.missaoSelecionada);
 		Run("click Fly", "wait 1");
-		Assert.Equal(1, Printed("Billing buyProductWithId com.jalderex.fsxtreme.unlockb0767levels.paid: not paid"));
+		Assert.Equal(1, Printed("Billing buyProductWithId " + MainMenuController.PURCHASE_MISSIONS_BOEING_767 + ": not paid"));
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("MissionComplete25"));
 
@@ -54,15 +54,16 @@ public class MenuRules : GameTest
 	}
 
 	[Theory]
-	[InlineData("StripBoeing747", "com.jalderex.fsxtreme.boing0747.paid", "OWNb747")]
-	[InlineData("StripA340", "com.jalderex.fsxtreme.arbush380.paid", "OWNa340")]
-	[InlineData("StripBoeing767", "com.jalderex.fsxtreme.boing0767.paid", "OWNb767")]
-	[InlineData("StripLearjet45", "com.jalderex.fsxtreme.leerjet450.paid", "OWNlj45")]
+	[InlineData("StripBoeing747", "PURCHASE_BOEING_747", "OWNb747")]
+	[InlineData("StripA340", "PURCHASE_AIRBUS_A380", "OWNa340")]
+	[InlineData("StripBoeing767", "PURCHASE_BOEING_767", "OWNb767")]
+	[InlineData("StripLearjet45", "PURCHASE_LEARJET_45", "OWNlj45")]
 	public void EachAircraftIsBoughtWithItsOwnProduct(string button, string product, string owned)
 	{
 		InAppBillingController.sharedInstance().payForTest = true;
 		Run("scene MainMenu", "wait 1", "click Buy", "wait 1.5", "click " + button, "wait 1.5", "click BuyButton");
-		Assert.Equal(1, Printed("Billing buyProductWithId " + product + ": paid"));
+		string id = (string)typeof(AircraftPurchaseController).GetField(product).GetValue(null);
+		Assert.Equal(1, Printed("Billing buyProductWithId " + id + ": paid"));
 		Assert.Equal(1, PlayerPrefs.GetInt(owned));
 		Assert.Equal(1, PlayerPrefs.All.Count(kv => kv.Key.StartsWith("OWN")));
 	}
