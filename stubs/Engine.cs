@@ -275,7 +275,6 @@ namespace UnityEngine
 	{
 		public TouchPhase phase;
 		public Vector2 position;
-		public int fingerId;
 	}
 
 	/// <summary>Set by the host before each frame; EndFrame clears what lasts one frame.</summary>
@@ -295,7 +294,7 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int b) { return b == 0 && up; }
 		public static float GetAxis(string axis)
 		{
-			return axis == "Mouse X" ? (mousePosition.x - lastMouse.x) * 0.1f : (axis == "Mouse Y" ? (mousePosition.y - lastMouse.y) * 0.1f : 0f);
+			return axis == "Mouse X" ? (mousePosition.x - lastMouse.x) * 0.1f : 0f;
 		}
 
 		public static void SetKey(KeyCode key, bool held)

@@ -20,6 +20,8 @@ public class FlightJobs : GameTest
 		Assert.True(plane.isLandedOnRunway);
 		Assert.True(Active("SceneCamera"));
 		Assert.False(Active("TowerCamera"));
+		Transform camera = Obj("SceneCamera").transform;
+		Assert.True(Vector3.Dot((plane.transform.position - camera.position).normalized, camera.forward) > 0.999f);
 		Assert.Equal(1, Printed("AdMob createBanner READY_SCREEN"));
 	}
 

@@ -86,6 +86,9 @@ public class MenuJobs : GameTest
 		float dragged = Turn(before, Obj("Cessna172").transform.eulerAngles.y);
 		Assert.True(dragged > 2 * idle, dragged + " against " + idle);
 		Assert.True(camera.localPosition.y > y);
+		Run("wait 0.017");
+		Vector3 toPivot = (Obj("Cessna172").transform.position - camera.position).normalized;
+		Assert.True(Vector3.Dot(toPivot, camera.forward) > 0.999f);
 		Assert.True(camera.localPosition.y < 5.1f);
 	}
 
