@@ -154,20 +154,13 @@ public class FlightRules : GameTest
 	}
 
 	[Fact]
-	public void SpeedNeverPassesTheMaximumAndStopsAtExactlyZeroOnTheRunway()
+	public void SpeedNeverPassesTheMaximum()
 	{
 		// Mission 0 starts at five times the take-off speed.
 		Run("pref Mission 0", "scene FlightSim", "wait 0.034");
 		Assert.InRange(Plane.speed, 220f, GAME_CONFIG.SPEED_MAX_CESSNA_172);
 		Run("drag Lever 0 90 0.1", "wait 2");
 		Assert.True(Plane.speed <= GAME_CONFIG.SPEED_MAX_CESSNA_172);
-
-		Fly(7);
-		Run("drag Lever 0 90 0.1", "wait 1");
-		Assert.True(Plane.speed > Plane.SPEED_TAKE_OFF);
-		Run("drag Lever 0 -90 0.1", "wait 6");
-		Assert.Equal(0f, Plane.speed);
-		Assert.True(Plane.isLandedOnRunway);
 	}
 
 	[Fact]

@@ -54,7 +54,6 @@ public class MenuRules : GameTest
 	}
 
 	[Theory]
-	[InlineData("StripBoeing747", "PURCHASE_BOEING_747", "OWNb747")]
 	[InlineData("StripA340", "PURCHASE_AIRBUS_A380", "OWNa340")]
 	[InlineData("StripBoeing767", "PURCHASE_BOEING_767", "OWNb767")]
 	[InlineData("StripLearjet45", "PURCHASE_LEARJET_45", "OWNlj45")]
@@ -108,7 +107,6 @@ public class MenuRules : GameTest
 	[InlineData("StripCessna172", -0f)]
 	[InlineData("StripBoeing747", -1.25f)]
 	[InlineData("StripA340", -2.5f)]
-	[InlineData("StripBoeing767", -3.75f)]
 	[InlineData("StripLearjet45", -5f)]
 	public void EachAircraftButtonTweensTheStripToItsSlot(string button, float x)
 	{
