@@ -129,7 +129,7 @@ public static class Scenes
 		aircraftInfo.SetActive(false);
 
 		// The aircraft strip: slots 1.25 apart, the strip moving left from 0 to -5.
-		ScrollbarController scrollbar = Strip("Aircraft", 0, -2.5f, hud, -1.25f, 5, 0.6f);
+		ScrollbarController scrollbar = Strip("Aircraft", 0, -2.5f, hud, -1.25f, 4, 0.6f);
 		Transform aircraftStrip = scrollbar.toolbar;
 		ToolbarAircraftController toolbarAircraft = Add<ToolbarAircraftController>(aircraftStrip.gameObject);
 		toolbarAircraft.soundTransitionFX = transitionFX;

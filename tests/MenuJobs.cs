@@ -69,6 +69,10 @@ public class MenuJobs : GameTest
 
 		Run("drag AircraftStrip 90 0 0.5", "wait 0.5");
 		Assert.Equal(0f, Obj("AircraftStrip").transform.localPosition.x, 3);
+		// Far past the left bound, it comes back to the Learjet's slot, the last one.
+		Run("drag AircraftStrip -900 0 0.3", "wait 0.5");
+		Assert.Equal(-5f, Obj("AircraftStrip").transform.localPosition.x, 3);
+		Assert.Equal(0f, Obj("StripLearjet45").transform.position.x, 3);
 	}
 
 	[Fact]
