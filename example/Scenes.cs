@@ -74,18 +74,18 @@ public static class Scenes
 
 	/// <summary>
 	/// NAMEScrollbar with its ScrollbarController and the strip NAMEStrip, whose slots lie stepSize apart from
-	/// 0 to stepSize*slots; the strip is dragged by a band below its buttons.
+	/// 0 to stepSize*steps, one more slot than steps; the strip is dragged by a band below its buttons.
 	/// </summary>
-	static ScrollbarController Strip(string name, float x, float y, Camera hud, float stepSize, int slots, float below)
+	static ScrollbarController Strip(string name, float x, float y, Camera hud, float stepSize, int steps, float below)
 	{
 		ScrollbarController scrollbar = Add<ScrollbarController>(Obj(name + "Scrollbar", null, x, y, 0));
 		GameObject strip = Obj(name + "Strip", scrollbar.transform, 0, 0, 0);
-		float length = -stepSize * slots;
+		float length = -stepSize * steps;
 		Box(strip, length + 1f, 0.3f, 0.1f).center = new Vector3(length / 2f, -below, 0);
 		scrollbar.cameraHUD = hud;
 		scrollbar.toolbar = strip.transform;
 		scrollbar.stepSize = stepSize;
-		scrollbar.minValueX = stepSize * slots;
+		scrollbar.minValueX = stepSize * steps;
 		scrollbar.maxValueX = 0f;
 		return scrollbar;
 	}
