@@ -102,7 +102,7 @@ public class A340Color : MonoBehaviour {
 				asdf = new Color (0.2f,0.2f,0.2f,1);
 				break;
 			case 6:
-				asdf = new Color (8,0.73f,0.33f,1);
+				asdf = new Color (1,0.73f,0.33f,1);
 				break;
 			
 		}

@@ -95,7 +95,7 @@ public class Boeing767Color : MonoBehaviour {
 				asdf = new Color (0.2f,0.2f,0.2f,1);
 				break;
 			case 6:
-				asdf = new Color (8,0.73f,0.33f,1);
+				asdf = new Color (1,0.73f,0.33f,1);
 				break;
 			
 		}

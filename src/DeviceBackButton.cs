@@ -31,7 +31,7 @@ public class DeviceBackButton : MonoBehaviour {
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(Input.GetKey(KeyCode.Escape))
+			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				performAcition();
 			}

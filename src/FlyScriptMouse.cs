@@ -58,7 +58,7 @@ public class FlyScriptMouse : BasicPlane
     public override void setPotencia(float percent)
     {
         float num = (float)this.maxKiloNwWithoutAB;
-        this.throttle = (int)(num * percent);
+        this.throttle = percent < 0 ? 0 : (int)(num * percent);
     }
 
     public override void setTorque(Vector3 tilt)

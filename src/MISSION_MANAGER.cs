@@ -221,7 +221,7 @@ public class MISSION_MANAGER : MonoBehaviour {
 				posicaoFinal 				= GAME_CONFIG.AIRPORT_POS_SDMC;
 				INITIAL_SPEED 				= 0;
 				INITIAL_THROTTLE 			= 0;
-				direction = GAME_CONFIG.AIRPORT_RUNWAY_DIRECTION_SBJR;
+				direction = GAME_CONFIG.AIRPORT_RUNWAY_DIRECTION_SBRJ;
 			break;
 			case 4:	//missão 05 - pouso no SBCB em cessna 
 				plane = AIRPLANE_CESSNA_172;
@@ -302,7 +302,7 @@ public class MISSION_MANAGER : MonoBehaviour {
 				posicaoFinal 				= Vector3.zero;
 				INITIAL_SPEED 				= 0;
 				INITIAL_THROTTLE 			= 0;
-				direction = GAME_CONFIG.AIRPORT_RUNWAY_DIRECTION_SBGL;
+				direction = GAME_CONFIG.AIRPORT_RUNWAY_DIRECTION_SBRJ;
 				altitudeCruzeiro			= feetToPositionY(3000);
 
 				MISSION_TIP_LINE_1 = "FLY OVER 3000 FEET"; MISSION_TIP_LINE_2 = "TO COMPLETE THIS MISSION";

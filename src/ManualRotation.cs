@@ -127,9 +127,9 @@ public class ManualRotation : MonoBehaviour
 			}
 			
 			if(deltaY>0){
-				deltaY -= decelerationSpeed;
+				deltaY -= Mathf.Min(deltaY, decelerationSpeed);
 			}else if(deltaY<0){
-				deltaY += decelerationSpeed;
+				deltaY += Mathf.Min(-deltaY, decelerationSpeed);
 			}
 			aircraftCamera.pivot.Rotate(new Vector3(0, activeAxis.x * (deltaX + currentRotationSpeed) * Time.deltaTime, 0));
 				

@@ -40,6 +40,7 @@ public class MissionMapController : MonoBehaviour {
 	{
 		for(int i = 0; i < listOfLabelMissions.Length; i++){
 			listOfLabelMissions[i].text = "";
+			listOfChecks[i].SetActive(false);
 		}
 
 		int labelIndex = 0;
@@ -62,6 +63,10 @@ public class MissionMapController : MonoBehaviour {
 	
 	private void selectMission(int index)
 	{
+		if(listOfLabelMissions[index].text == ""){
+			return;
+		}
+		
 		for(int i = 0; i < listOfLabelMissions.Length; i++){
 			listOfLabelMissions[i].renderer.material = this.unselectedMaterial;
 		}

@@ -7,10 +7,10 @@ public class Rotate : MonoBehaviour {
 	public float duration = 100.0f;
 	
 	/// <summary>
-	/// The step per second is 2π/duration; duration 100 gives about 0.063 per second. Duration must
-	/// be nonzero.
+	/// One turn, 2π radians, every duration seconds; duration 100 gives 3.6 degrees per second.
+	/// Duration must be nonzero.
 	/// </summary>
 	private void Update() {
-		transform.Rotate(Vector3.up, ((2 * Mathf.PI) / duration) * Time.deltaTime);
+		transform.Rotate(Vector3.up, ((2 * Mathf.PI) / duration) * Mathf.Rad2Deg * Time.deltaTime);
 	}
 }

@@ -15,6 +15,7 @@ public class ScrollbarController : MonoBehaviour
 	private bool mouseDown = false;
 	private bool active = false;
 	private float touchStarX;
+	private float lastTouchX;
 	private int scrollStep;
 	
 	enum ScrollingTo {left, right, idle};
@@ -119,6 +120,7 @@ public class ScrollbarController : MonoBehaviour
 		if (Input.GetMouseButtonDown(0))
 		{				
 			touchStarX = Input.mousePosition.x;
+			lastTouchX = touchStarX;
 			// The press is raycast here so a hit on the strip sets active before the drag code
 			// below runs this frame.
 			processTouch(Input.mousePosition);			
@@ -129,8 +131,8 @@ public class ScrollbarController : MonoBehaviour
 		{
 			if(active)
 			{
-				// A release that moved less than minDragDistance pixels from the last recorded x
-				// is also handled as a tap.
+				// A release that moved less than minDragDistance pixels from the press's x is also
+				// handled as a tap.
 				float dif = Mathf.Abs(Input.mousePosition.x - touchStarX);
 				if(dif < minDragDistance)
 				{					
@@ -147,10 +149,10 @@ public class ScrollbarController : MonoBehaviour
 		
 		if(active && mouseDown)
 		{
-			float dif = Mathf.Abs(Input.mousePosition.x - touchStarX);
-			// touchStarX is reset every frame, so dif is only this frame's movement and the tap
-			// test on release compares against the last frame.
-			touchStarX = Input.mousePosition.x;
+			// dif is only this frame's movement; touchStarX keeps the press's x for the tap test
+			// on release.
+			float dif = Mathf.Abs(Input.mousePosition.x - lastTouchX);
+			lastTouchX = Input.mousePosition.x;
 			
 			if (Input.GetAxis ("Mouse X") < 0)
 			{				

@@ -280,7 +280,7 @@ namespace UnityEngine
 	/// <summary>Set by the host before each frame; EndFrame clears what lasts one frame.</summary>
 	public static class Input
 	{
-		static HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		static HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 		static bool button, down, up;
 		static Vector3 lastMouse;
 		public static Vector3 mousePosition;
@@ -288,6 +288,7 @@ namespace UnityEngine
 		public static Vector3 acceleration;
 
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static bool anyKey { get { return keys.Count > 0 || button; } }
 		public static bool GetMouseButton(int b) { return b == 0 && button; }
 		public static bool GetMouseButtonDown(int b) { return b == 0 && down; }
@@ -299,8 +300,8 @@ namespace UnityEngine
 
 		public static void SetKey(KeyCode key, bool held)
 		{
-			if (held) keys.Add(key);
-			else keys.Remove(key);
+			if (!held) keys.Remove(key);
+			else if (keys.Add(key)) keysDown.Add(key);
 		}
 		public static void SetMouseButton(bool held)
 		{
@@ -311,6 +312,7 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			down = up = false;
+			keysDown.Clear();
 			lastMouse = mousePosition;
 			touches = new Touch[0];
 		}

@@ -227,5 +227,10 @@ public class FlightRules : GameTest
 		Assert.Equal(14925, Call("GetDrag", 100f, 0f, 1224));
 		Assert.Equal(26, Call("GetDrag", 5f, 0f, 1224));
 		Assert.Equal(Mathf.RoundToInt(14925f * (1f - 113 * 0.0669f / 100f)), Call("GetDrag", 100f, 0f, 1111));
+
+		// A negative throttle stops the thrust, as BasicPlane's contract says.
+		FlyScriptMouse jet = Get<FlyScriptMouse>("Player");
+		jet.setPotencia(-0.5f);
+		Assert.Equal(0, typeof(FlyScriptMouse).GetField("throttle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(jet));
 	}
 }

@@ -69,6 +69,10 @@ public class MenuJobs : GameTest
 
 		Run("drag AircraftStrip 90 0 0.5", "wait 0.5");
 		Assert.Equal(0f, Obj("AircraftStrip").transform.localPosition.x, 3);
+		// A slow drag that ends over the A340's button is still a drag, not a tap on it.
+		Run("drag AircraftStrip -30 30 1", "wait 1.5");
+		Assert.Equal(-1.25f, Obj("AircraftStrip").transform.localPosition.x, 3);
+		Assert.Equal("Cezna 1082", Text("AircraftName"));
 		// Far past the left bound, it comes back to the Learjet's slot, the last one.
 		Run("drag AircraftStrip -900 0 0.3", "wait 0.5");
 		Assert.Equal(-5f, Obj("AircraftStrip").transform.localPosition.x, 3);
@@ -119,7 +123,7 @@ public class MenuJobs : GameTest
 	[Fact]
 	public void TappingAnAirportListsItsMissionsAndTappingAMissionShowsAndChoosesIt()
 	{
-		Run("pref MissionComplete13 2", "scene MainMenu", "wait 1", "click MissionMap", "wait 1.5", "click AirportSBGL", "wait 0.5");
+		Run("pref MissionComplete13 2", "pref MissionComplete37 2", "scene MainMenu", "wait 1", "click MissionMap", "wait 1.5", "click AirportSBGL", "wait 0.5");
 		Assert.Equal("CEZNA 1082: LAND AT SBGL", Text("MissionLabel0"));
 		Assert.Equal("BOING 0747: LAND AT SBGL", Text("MissionLabel2"));
 		Assert.True(Active("Check2"));
@@ -134,6 +138,12 @@ public class MenuJobs : GameTest
 		Assert.Equal("MISSION 02", Text("MissionTitle"));
 		Assert.Equal("TAKE OFF FROM SBGL WITH YOUR CEZNA 1082 AND FLY OVER 1500 FEET TO COMPLETE THIS MISSION", Text("MissionDescription"));
 		Assert.Equal(1, BotaoMissionManager.missaoSelecionada);
+
+		// SDMC has seven missions: SBGL's tenth check goes with its label.
+		Assert.True(Active("Check9"));
+		Run("click AirportSDMC", "wait 0.5");
+		Assert.Equal("", Text("MissionLabel9"));
+		Assert.False(Active("Check9"));
 	}
 
 	[Fact]
@@ -156,7 +166,8 @@ public class MenuJobs : GameTest
 		Run("click BackButton");
 		Assert.Equal(1, Printed("Application.Quit"));
 
-		Run("platform Android", "click MissionMap", "wait 1.5", "hold Escape 0.02", "wait 1.5");
+		// Held for half a second, the device's key acts once.
+		Run("platform Android", "click MissionMap", "wait 1.5", "hold Escape 0.5", "wait 1.5");
 		Assert.False(Active("MissionMapScreen"));
 		Assert.Equal(1, Printed("Application.Quit"));
 	}
