@@ -42,7 +42,7 @@ public class FlyScriptMouse : BasicPlane
     {
         this.thisTransform = this.transform;
         this.thisRigidbody = this.rigidbody;
-        this.thisRigidbody.centerOfMass = new Vector3(0f, 0f, 0f);
+        this.thisRigidbody.centerOfMass = Vector3.zero;
         this.thisRigidbody.inertiaTensorRotation = Quaternion.identity;
         this.thisRigidbody.inertiaTensor = new Vector3(50000f, 20000f, 30000f);
     }
@@ -57,8 +57,7 @@ public class FlyScriptMouse : BasicPlane
     /// </summary>
     public override void setPotencia(float percent)
     {
-        float num = (float)this.maxKiloNwWithoutAB;
-        this.throttle = percent < 0 ? 0 : (int)(num * percent);
+        this.throttle = percent < 0 ? 0 : (int)(this.maxKiloNwWithoutAB * percent);
     }
 
     public override void setTorque(Vector3 tilt)
@@ -77,10 +76,10 @@ public class FlyScriptMouse : BasicPlane
 
     private void FixedUpdate()
     {
-        Vector3 vector = this.thisTransform.TransformDirection(Vector3.forward);
-        Vector3 vector2 = this.thisTransform.TransformDirection(Vector3.up);
-        Vector3 dir = Vector3.Scale(this.thisRigidbody.velocity, new Vector3(-1f, -1f, -1f)).normalized;
-        float num = Mathf.Abs(this.thisTransform.InverseTransformDirection(this.thisRigidbody.velocity).z);
+        Vector3 nose = this.thisTransform.TransformDirection(Vector3.forward);
+        Vector3 upward = this.thisTransform.TransformDirection(Vector3.up);
+        Vector3 dragDirection = (-this.thisRigidbody.velocity).normalized;
+        float forwardSpeed = Mathf.Abs(this.thisTransform.InverseTransformDirection(this.thisRigidbody.velocity).z);
         this.worldVelocity = Mathf.Abs(this.thisRigidbody.velocity.magnitude);
         // Density is recomputed once every 100 physics steps, because altitude changes slowly.
         if (this.counter100FU == 100)
@@ -104,7 +103,7 @@ public class FlyScriptMouse : BasicPlane
         this.rotationRudMultiplier = 2f;
         // Roll and rudder are cut below 1 m of height so the plane cannot roll while on the
         // runway.
-        if (base.transform.position.y < 1f)
+        if (this.thisTransform.position.y < 1f)
         {
             this.hAxisRotZ = 0f;
             this.rudderAxis = 0f;
@@ -125,10 +124,10 @@ public class FlyScriptMouse : BasicPlane
             this.rotationRudMultiplier = (this.worldVelocity - 22f) / 126f;
         }
         // The rudder is damped by the sideslip angle; the +1 keeps the divisor at least 2.
-        int num2 = Mathf.RoundToInt(Vector3.Angle(this.thisTransform.TransformDirection(Vector3.forward), this.thisRigidbody.velocity)) + 1;
-        this.rotationRudMultiplier /= (float)(num2 * 2);
-        Quaternion quaternion = Quaternion.Euler(this.vAxisRotX * this.rotationXMultiplier, this.rudderAxis * this.rotationRudMultiplier, this.hAxisRotZ * this.rotationZMultiplier);
-        this.thisTransform.rotation *= quaternion;
+        int sideslip = Mathf.RoundToInt(Vector3.Angle(this.thisTransform.TransformDirection(Vector3.forward), this.thisRigidbody.velocity)) + 1;
+        this.rotationRudMultiplier /= sideslip * 2;
+        Quaternion turn = Quaternion.Euler(this.vAxisRotX * this.rotationXMultiplier, this.rudderAxis * this.rotationRudMultiplier, this.hAxisRotZ * this.rotationZMultiplier);
+        this.thisTransform.rotation *= turn;
         // Above 60 with more than 0.8 degrees between nose and flight path, the velocity is turned
         // toward the nose once every inertiaFrames+1 steps, keeping its magnitude, so the plane
         // carries momentum through turns.
@@ -136,14 +135,14 @@ public class FlyScriptMouse : BasicPlane
         {
             if (this.inertiaCounter == this.inertiaFrames)
             {
-                Vector3 a = this.thisTransform.TransformDirection(Vector3.forward) * this.worldVelocity;
+                Vector3 noseVelocity = this.thisTransform.TransformDirection(Vector3.forward) * this.worldVelocity;
                 if (this.dragAngle > 5f)
                 {
-                    this.thisRigidbody.velocity = Vector3.Slerp(this.thisRigidbody.velocity, a, 0.1f);
+                    this.thisRigidbody.velocity = Vector3.Slerp(this.thisRigidbody.velocity, noseVelocity, 0.1f);
                 }
                 else
                 {
-                    this.thisRigidbody.velocity = Vector3.Slerp(this.thisRigidbody.velocity, a, 0.05f);
+                    this.thisRigidbody.velocity = Vector3.Slerp(this.thisRigidbody.velocity, noseVelocity, 0.05f);
                 }
                 this.inertiaCounter = 0;
             }
@@ -159,25 +158,18 @@ public class FlyScriptMouse : BasicPlane
         if (FlyScriptMouse.afterburnerSwitch)
         {
             // Kilonewtons are turned into newtons by the factor of 1000.
-            this.thisRigidbody.AddForce((vector * (float)(this.throttle + this.afterburnerKiloNw)) * 1000f);
+            this.thisRigidbody.AddForce((nose * (this.throttle + this.afterburnerKiloNw)) * 1000f);
         }
         else
         {
-            this.thisRigidbody.AddForce((vector * this.throttle) * 1000f);
+            this.thisRigidbody.AddForce((nose * this.throttle) * 1000f);
         }
-        this.thisRigidbody.AddForce(dir * this.Drag);
-        this.thisRigidbody.AddForce(vector2 * this.GetLift(num, this.liftAngle, this.density));
+        this.thisRigidbody.AddForce(dragDirection * this.Drag);
+        this.thisRigidbody.AddForce(upward * this.GetLift(forwardSpeed, this.liftAngle, this.density));
         // Forward speed in m/s converted to km/h.
-        this.speed = num * 3.6f;
-
-        {
-            Vector3 velocity = this.thisRigidbody.velocity;
-           
-            pitchAngle = Vector3.Angle(velocity.normalized, new Vector3(0f, 0f, 1f));
-        }
-        {
-           rotationZ = this.thisTransform.localRotation.eulerAngles.z;
-        }
+        this.speed = forwardSpeed * 3.6f;
+        pitchAngle = Vector3.Angle(this.thisRigidbody.velocity.normalized, Vector3.forward);
+        rotationZ = this.thisTransform.localRotation.eulerAngles.z;
     }
 
     /// <summary>
@@ -186,7 +178,7 @@ public class FlyScriptMouse : BasicPlane
     /// </summary>
     private int GetDensity(int altitudeM)
     {
-        float f = (44330.8f - (float)altitudeM) / 42266.5f;
+        float f = (44330.8f - altitudeM) / 42266.5f;
         f = Mathf.Pow(f, CONSTdens) * 1000f;
         return Mathf.FloorToInt(f);
     }
@@ -194,8 +186,8 @@ public class FlyScriptMouse : BasicPlane
     private void CalculateAngles(out float outLift, out float outDrag)
     {
         Vector3 velocity = this.thisRigidbody.velocity;
-        Vector3 vector = this.thisTransform.InverseTransformDirection(velocity);
-        Vector3 vector2 = this.thisTransform.TransformDirection(0f, 0f, vector.z);
+        Vector3 localVelocity = this.thisTransform.InverseTransformDirection(velocity);
+        Vector3 forwardVelocity = this.thisTransform.TransformDirection(0f, 0f, localVelocity.z);
         // Below 10 m/s the angles are zero, so lift and drag get no angle bonus while slow.
         if (velocity.magnitude < 10f)
         {
@@ -204,48 +196,48 @@ public class FlyScriptMouse : BasicPlane
         }
         else
         {
-            Vector3 vector3;
-            float num = Vector3.Angle(this.thisTransform.TransformDirection(Vector3.right), Vector3.up);
-            float num2 = Vector3.Angle(this.thisTransform.TransformDirection(Vector3.right), new Vector3(0f, -1f, 0f));
-            float b = Vector3.Angle(vector2.normalized, Vector3.up);
+            Vector3 headingVelocity;
+            float wingAngleUp = Vector3.Angle(this.thisTransform.TransformDirection(Vector3.right), Vector3.up);
+            float wingAngleDown = Vector3.Angle(this.thisTransform.TransformDirection(Vector3.right), new Vector3(0f, -1f, 0f));
+            float noseAngleUp = Vector3.Angle(forwardVelocity.normalized, Vector3.up);
             // When the forward direction is more than 30 degrees off vertical, velocity is turned
             // about world Y to the nose's heading, so only the vertical part of the angle counts
             // toward lift.
-            if (b > 30f)
+            if (noseAngleUp > 30f)
             {
-                Quaternion quaternion = Quaternion.LookRotation(velocity);
-                Quaternion quaternion2 = Quaternion.LookRotation(vector2);
-                float num3 = quaternion2.eulerAngles.y - quaternion.eulerAngles.y;
-                vector3 = Quaternion.Euler(0f, num3, 0f) * velocity;
+                Quaternion velocityRotation = Quaternion.LookRotation(velocity);
+                Quaternion forwardRotation = Quaternion.LookRotation(forwardVelocity);
+                float headingDifference = forwardRotation.eulerAngles.y - velocityRotation.eulerAngles.y;
+                headingVelocity = Quaternion.Euler(0f, headingDifference, 0f) * velocity;
             }
             else
             {
-                vector3 = velocity;
+                headingVelocity = velocity;
             }
             // Lift is cut when the wing's right axis comes within 70 degrees of vertical, which is
             // steep bank.
-            if (num < 70f || num2 < 70f)
+            if (wingAngleUp < 70f || wingAngleDown < 70f)
             {
                 outLift = 0f;
             }
             else
             {
-                outLift = Vector3.Angle(vector2.normalized, vector3.normalized);
+                outLift = Vector3.Angle(forwardVelocity.normalized, headingVelocity.normalized);
             }
             // The angle is made negative when the flight path is above the nose while upright, or
             // below it while inverted.
-            if (vector2.y < velocity.y)
+            if (forwardVelocity.y < velocity.y)
             {
                 if (this.thisTransform.TransformDirection(Vector3.up).y > 0f)
                 {
                     outLift *= -1f;
                 }
             }
-            if (vector2.y > velocity.y && this.thisTransform.TransformDirection(Vector3.up).y < 0f)
+            if (forwardVelocity.y > velocity.y && this.thisTransform.TransformDirection(Vector3.up).y < 0f)
             {
                 outLift *= -1f;
             }
-            outDrag = Vector3.Angle(vector2.normalized, velocity.normalized);
+            outDrag = Vector3.Angle(forwardVelocity.normalized, velocity.normalized);
         }
     }
 
@@ -255,27 +247,27 @@ public class FlyScriptMouse : BasicPlane
     /// </summary>
     private int GetLift(float Velocity, float incidenceAngleL, int airDensity)
     {
-        float num = Velocity * Velocity / 0.25051f;
-        float num2 = num * 0.77711f;
-        float num3 = num2 * incidenceAngleL;
-        num += num3;
+        float lift = Velocity * Velocity / 0.25051f;
+        float liftPerDegree = lift * 0.77711f;
+        float angleLift = liftPerDegree * incidenceAngleL;
+        lift += angleLift;
         // Each unit of density below 1224 removes 0.0816 percent of lift.
-        float num4 = (float)(1224 - airDensity) * 0.0816f;
-        num -= (num * num4) / 100f;
-        return Mathf.RoundToInt(num);
+        float densityLoss = (1224 - airDensity) * 0.0816f;
+        lift -= (lift * densityLoss) / 100f;
+        return Mathf.RoundToInt(lift);
     }
 
     private int GetDrag(float Velocity, float incidenceAngleD, int airDensity)
     {
         // Abs keeps the drag magnitude positive at low speed, where the 106*v term would make it
         // negative.
-        float num = Mathf.Abs(((Velocity * Velocity) * 13f - 106f * Velocity) / 8f);
-        float num2 = num * 0.6f;
-        float num3 = num2 * incidenceAngleD;
-        num += num3;
+        float drag = Mathf.Abs(((Velocity * Velocity) * 13f - 106f * Velocity) / 8f);
+        float dragPerDegree = drag * 0.6f;
+        float angleDrag = dragPerDegree * incidenceAngleD;
+        drag += angleDrag;
         // Each unit of density below 1224 removes 0.0669 percent of drag.
-        float num4 = (float)(1224 - airDensity) * 0.0669f;
-        num -= (num * num4) / 100f;
-        return Mathf.RoundToInt(num);
+        float densityLoss = (1224 - airDensity) * 0.0669f;
+        drag -= (drag * densityLoss) / 100f;
+        return Mathf.RoundToInt(drag);
     }
 }
