@@ -74,35 +74,35 @@ public class Boeing767Color : MonoBehaviour {
 	public void changeColor(int cor){
 		corAtual = cor;
 		// An index outside 0–6 matches no case and keeps this colour.
-		Color asdf = new Color (1,0,0,0);
+		Color novaCor = new Color (1,0,0,0);
 		switch(cor){
 			case 0:
-				asdf = new Color (1,1,1,1);
+				novaCor = new Color (1,1,1,1);
 				break;
 			case 1:
-				asdf = new Color (0.9f,0.21f,0.17f,1);
+				novaCor = new Color (0.9f,0.21f,0.17f,1);
 				break;
 			case 2:
-				asdf = new Color (0.6f,0.6f,0.6f,1);
+				novaCor = new Color (0.6f,0.6f,0.6f,1);
 				break;
 			case 3:
-				asdf = new Color (0.8f,0.55f,1,1);
+				novaCor = new Color (0.8f,0.55f,1,1);
 				break;
 			case 4:
-				asdf = new Color (0,0.21f,0.17f,1);
+				novaCor = new Color (0,0.21f,0.17f,1);
 				break;
 			case 5:
-				asdf = new Color (0.2f,0.2f,0.2f,1);
+				novaCor = new Color (0.2f,0.2f,0.2f,1);
 				break;
 			case 6:
-				asdf = new Color (1,0.73f,0.33f,1);
+				novaCor = new Color (1,0.73f,0.33f,1);
 				break;
 			
 		}
 		
 		for(int i = 0;i < lstCores.Count;i++){
 			Material mat = (Material) lstCores[i];
-			mat.SetColor("_Color",asdf);
+			mat.SetColor("_Color",novaCor);
 		}
 	}
 
