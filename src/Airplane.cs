@@ -24,7 +24,7 @@ public class Airplane : BasicPlane {
 	/// </summary>
 	void Start () {
 		lerConfiguracao();
-		torque = new Vector3 (0,0,0);
+		torque = Vector3.zero;
 		maxTrust = TRUST_ENGINE*NUMBER_OF_ENGINES*10;
 		
 		calculoInicialAviao ();
@@ -40,31 +40,28 @@ public class Airplane : BasicPlane {
 	/// CL_DECOLAGEM_INICIAL must be nonzero.
 	/// </summary>
 	void calculoInicialAviao(){
-		float M = MASS;
-		float Aω = ALFA_ATTACT_ANGLE_MAX;
-		float Elevação = Aω* 2; //Elevacao (em graus) até a máxima potencia das aeronaves modernas é de aproximadamente o dobro do ângulo de ataque
-		// B = 2·Aω²; for example, Aω 15 gives B 450.
-		B = Aω * Elevação;
+		float A = ALFA_ATTACT_ANGLE_MAX;
+		float Elevação = A* 2; //Elevacao (em graus) até a máxima potencia das aeronaves modernas é de aproximadamente o dobro do ângulo de ataque
+		// B = 2·A²; for example, A 15 gives B 450.
+		B = A * Elevação;
 		float gravidade = Mathf.Abs(Physics.gravity.y);
 		// km/h to m/s: 360 km/h becomes 100 m/s.
 		float decolagem = SPEED_TAKE_OFF *1000/3600;
 		
-		float ρ = WING_AREA;  //ρ = Area da asa
 		//Usa-se o formula FORCA DE SUSTENTAÇÃO para encontrar N
 		
-		CL_INICIAL = - Aω+(alfa*alfa) + B * alfa;
-		CL_DECOLAGEM_INICIAL = - Aω*(ALFA_ATTACT_ANGLE_DECOLAGEM*ALFA_ATTACT_ANGLE_DECOLAGEM)
+		CL_INICIAL = - A+(alfa*alfa) + B * alfa;
+		CL_DECOLAGEM_INICIAL = - A*(ALFA_ATTACT_ANGLE_DECOLAGEM*ALFA_ATTACT_ANGLE_DECOLAGEM)
 							 + B * ALFA_ATTACT_ANGLE_DECOLAGEM;
-		float Soma = (M *gravidade)/(CL_DECOLAGEM_INICIAL *(RHO/2)*(decolagem*decolagem));
-		N =  ρ/Soma;
+		float areaNecessaria = (MASS *gravidade)/(CL_DECOLAGEM_INICIAL *(RHO/2)*(decolagem*decolagem));
+		N =  WING_AREA/areaNecessaria;
 	}
 	void calculoSustentacao(){
 		float A= ALFA_ATTACT_ANGLE_MAX;
-		float ρ= WING_AREA;
 		float v = speed*1000/3600;
 		
 		float CL = ((-A)*(alfa*alfa) + B * alfa)/N;
-		L = (CL) * (RHO/2)*ρ*(v*v);
+		L = (CL) * (RHO/2)*WING_AREA*(v*v);
 		
 		// Negative lift becomes a fixed downward pull of mass·NEGATIVE_L.
 		if(L < 0)
@@ -72,7 +69,6 @@ public class Airplane : BasicPlane {
 	}
 	
 	void calculoArrasto(){
-		float ρ= WING_AREA;
 		float v = speed*1000/3600;
 		float diferencaDeCoeficiente = COEFICIENTE_ARRASTO_ESFERE - COEFICIENTE_ARRASTO;
 		
@@ -81,7 +77,7 @@ public class Airplane : BasicPlane {
 		float arrastoCorrecao = Mathf.Abs(Mathf.Sin(alfa*Mathf.Deg2Rad)) * diferencaDeCoeficiente;
 		float coeficienteArrasto	= COEFICIENTE_ARRASTO+arrastoCorrecao;
 		
-		float drag = (RHO/2) * ((v*v) * coeficienteArrasto) *  ρ; //fORMULA DO DRAG
+		float drag = (RHO/2) * ((v*v) * coeficienteArrasto) *  WING_AREA; //fORMULA DO DRAG
 		const float conversor = 20000000;
 		
 		float thrust = potenciaZ/conversor;
@@ -167,7 +163,7 @@ public class Airplane : BasicPlane {
 		// to physics and lift.
 		rigidbody.velocity = new Vector3(transform.forward.x * -trust, rigidbody.velocity.y, transform.forward.z * -trust);
 		rigidbody.AddForceAtPosition (transform.up*L,
-	                              new Vector3 (transform.position.x,transform.position.y, transform.position.z));
+	                              transform.position);
 		
 		const float ConversorVelocidade = 500;
 	
