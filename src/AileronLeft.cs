@@ -21,6 +21,6 @@ public class AileronLeft : MonoBehaviour {
 	                    
 	    // Each wing gets a quarter of the lift at rest. Full input (1) adds L/200, giving 0.255·L.
 	    rigidbody.AddForceAtPosition(transform.up*(Airplane.L/2+(torqueZ*Airplane.L/100))/2,
-	                    new Vector3(transform.position.x,transform.position.y,transform.position.z));	                       
+	                    transform.position);
 	}
 }

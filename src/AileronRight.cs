@@ -22,6 +22,6 @@ public class AileronRight : MonoBehaviour {
 		float torqueZ = (AirplaneControls.torqueZ<0)?AirplaneControls.torqueZ:0;
 		
 		 rigidbody.AddForceAtPosition (transform.up*(Airplane.L/2+((-torqueZ)*Airplane.L/100))/2,
-		                              new Vector3 (transform.position.x,transform.position.y, transform.position.z));	
+		                              transform.position);
 	}
 }

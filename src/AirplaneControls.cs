@@ -32,7 +32,7 @@ public class AirplaneControls : MonoBehaviour {
 			player = (MoveAirplane) GameObject.FindGameObjectWithTag("Player").GetComponent("MoveAirplane");
 		}
 		
-		joystick = new Vector3(0,0,0); //joystick aponta para o centro quando o jogo é aberto
+		joystick = Vector3.zero; //joystick aponta para o centro quando o jogo é aberto
 	}
 	
 	void Update () {
@@ -73,7 +73,7 @@ public class AirplaneControls : MonoBehaviour {
 			// With no key at all, both axes reset at once. So the gradual return only happens
 			// while another key is held.
 			if(Input.anyKey==false){
-				joystick = new Vector3(0, 0, 0);
+				joystick = Vector3.zero;
 			}
 		}else{	
 			// Tilt values are not clamped here; setTorque clamps them.

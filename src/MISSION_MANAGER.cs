@@ -39,7 +39,7 @@ public class MISSION_MANAGER : MonoBehaviour {
 	/// The zero vector; ground-start cases hand it to init as the start position, along with the
 	/// airport index.
 	/// </summary>
-	public static Vector3 START_AT_AIRPORT					= new Vector3 (0f, 0f, 0f);
+	public static Vector3 START_AT_AIRPORT					= Vector3.zero;
 
 	public static float INITIAL_SPEED						= 0f;
 	public static float INITIAL_THROTTLE					= 0f;
