@@ -15,8 +15,8 @@ public class ManualRotation : MonoBehaviour
 	public float decelerationSpeed;
 		
 	private bool mouseDown;
-	private float touchStarX;
-	private float touchStarY;
+	private float touchStartX;
+	private float touchStartY;
 	
 	private float currentRotationSpeed;
 	private Vector3 startPositionCamera;
@@ -31,12 +31,12 @@ public class ManualRotation : MonoBehaviour
 		if(Physics.Raycast(ray.origin, ray.direction, out raycastHit)){
 			if(raycastHit.transform == transform){
 				if(!mouseDown){
-					touchStarX = point.x;
-					touchStarY = point.y;
+					touchStartX = point.x;
+					touchStartY = point.y;
 				}
 				else{					
-					deltaX = touchStarX - point.x;
-					deltaY = touchStarY - point.y;
+					deltaX = touchStartX - point.x;
+					deltaY = touchStartY - point.y;
 					if(deltaX>maxRotationSpeed){
 						deltaX = maxRotationSpeed;
 					}else if(deltaX<-maxRotationSpeed){
@@ -143,7 +143,7 @@ public class ManualRotation : MonoBehaviour
 			else
             {
 				aircraftCamera.transform.Translate(new Vector3(0, deltaY * Time.deltaTime * 0.05f, 0));
-				aircraftCamera.transform.transform.localPosition = new Vector3(startPositionCamera.x, aircraftCamera.transform.transform.localPosition.y, startPositionCamera.z);
+				aircraftCamera.transform.localPosition = new Vector3(startPositionCamera.x, aircraftCamera.transform.localPosition.y, startPositionCamera.z);
 			}
 		}
 	}

@@ -14,7 +14,7 @@ public class ScrollbarController : MonoBehaviour
 	private RaycastHit raycastHit;
 	private bool mouseDown = false;
 	private bool active = false;
-	private float touchStarX;
+	private float touchStartX;
 	private float lastTouchX;
 	private int scrollStep;
 	
@@ -119,8 +119,8 @@ public class ScrollbarController : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0))
 		{				
-			touchStarX = Input.mousePosition.x;
-			lastTouchX = touchStarX;
+			touchStartX = Input.mousePosition.x;
+			lastTouchX = touchStartX;
 			// The press is raycast here so a hit on the strip sets active before the drag code
 			// below runs this frame.
 			processTouch(Input.mousePosition);			
@@ -133,7 +133,7 @@ public class ScrollbarController : MonoBehaviour
 			{
 				// A release that moved less than minDragDistance pixels from the press's x is also
 				// handled as a tap.
-				float dif = Mathf.Abs(Input.mousePosition.x - touchStarX);
+				float dif = Mathf.Abs(Input.mousePosition.x - touchStartX);
 				if(dif < minDragDistance)
 				{					
 					processTouch(Input.mousePosition);
@@ -149,7 +149,7 @@ public class ScrollbarController : MonoBehaviour
 		
 		if(active && mouseDown)
 		{
-			// dif is only this frame's movement; touchStarX keeps the press's x for the tap test
+			// dif is only this frame's movement; touchStartX keeps the press's x for the tap test
 			// on release.
 			float dif = Mathf.Abs(Input.mousePosition.x - lastTouchX);
 			lastTouchX = Input.mousePosition.x;
