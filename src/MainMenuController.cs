@@ -242,8 +242,7 @@ public class MainMenuController : MonoBehaviour {
 	{
 		if(!userChooseMission)
 		{	
-			int seletedMission = PlayerPrefs.GetInt("LAST_MISSION");
-			BotaoMissionManager.missaoSelecionada =  seletedMission;
+			BotaoMissionManager.missaoSelecionada = PlayerPrefs.GetInt("LAST_MISSION");
 			fly();
 		}
 		else
@@ -253,7 +252,7 @@ public class MainMenuController : MonoBehaviour {
 				MissionMapManager missionmapManager = (MissionMapManager)missionMap.GetComponent("MissionMapManager");
 				missionmapManager.aplicarMissioes();
 			}
-			int unlocked = PlayerPrefs.GetInt(BotaoMissionManager.KEY_MISSION_COMPLETE + "" + BotaoMissionManager.missaoSelecionada);
+			int unlocked = PlayerPrefs.GetInt(BotaoMissionManager.KEY_MISSION_COMPLETE + BotaoMissionManager.missaoSelecionada);
 			if(unlocked == 1 || unlocked == 2)
 			{
 				fly();
@@ -325,10 +324,10 @@ public class MainMenuController : MonoBehaviour {
     {
         for (int i = startIndex; i < startIndex + 10; i++)
         {
-            int unlocked = PlayerPrefs.GetInt(BotaoMissionManager.KEY_MISSION_COMPLETE + "" + i);
+            int unlocked = PlayerPrefs.GetInt(BotaoMissionManager.KEY_MISSION_COMPLETE + i);
             if (unlocked == 0)
             {
-                PlayerPrefs.SetInt(BotaoMissionManager.KEY_MISSION_COMPLETE + "" + i, 1);
+                PlayerPrefs.SetInt(BotaoMissionManager.KEY_MISSION_COMPLETE + i, 1);
             }
         }
     }
