@@ -159,43 +159,43 @@ public class MissionMapController : MonoBehaviour {
             {
 				this.selectButton(5);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[0].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[0].transform)
             {
 				this.selectMission(0);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[1].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[1].transform)
             {
 				this.selectMission(1);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[2].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[2].transform)
             {
 				this.selectMission(2);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[3].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[3].transform)
             {
 				this.selectMission(3);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[4].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[4].transform)
             {
 				this.selectMission(4);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[5].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[5].transform)
             {
 				this.selectMission(5);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[6].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[6].transform)
             {
 				this.selectMission(6);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[7].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[7].transform)
             {
 				this.selectMission(7);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[8].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[8].transform)
             {
 				this.selectMission(8);
 			}
-            else if(raycastHit.transform == listOfLabelMissions[9].gameObject.transform)
+            else if(raycastHit.transform == listOfLabelMissions[9].transform)
             {
 				this.selectMission(9);
 			}
