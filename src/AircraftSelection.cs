@@ -50,7 +50,7 @@ public class AircraftSelection : MonoBehaviour {
 	public void selectAircraft()
 	{
 		
-		if(selectedAircraft == 0)
+		if(selectedAircraft == AircraftType.none)
 		{
 			selectedAircraft =AircraftType.c172;
 		}
