@@ -56,15 +56,15 @@ public class AircraftPurchaseController : MonoBehaviour {
 		}
 	}
 	
-	public bool ownAircraft(AircraftSelection.AircraftType airgraftType)
+	public bool ownAircraft(AircraftSelection.AircraftType aircraftType)
 	{
-		if(airgraftType == AircraftSelection.AircraftType.c172)
+		if(aircraftType == AircraftSelection.AircraftType.c172)
 		{
 			return true;
 		}
 		else
 		{
-			return (PlayerPrefs.GetInt("OWN"+airgraftType.ToString())==1) ;
+			return (PlayerPrefs.GetInt("OWN"+aircraftType.ToString())==1) ;
 		}
 	}
 	

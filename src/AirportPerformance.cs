@@ -42,9 +42,9 @@ public class AirportPerformance : MonoBehaviour {
 		// Empty slots are skipped.
 		if(aeroporto!=null){
 				
-				float objeto = Vector2.Distance(new Vector2(aeroporto.transform.position.x,aeroporto.transform.position.z),
+				float distancia = Vector2.Distance(new Vector2(aeroporto.transform.position.x,aeroporto.transform.position.z),
 			                              new Vector2(aircraft.transform.position.x,aircraft.transform.position.z));
-			if(objeto < menorDistancia){
+			if(distancia < menorDistancia){
 				aeroporto.SetActive(true);
 			}else{
 				aeroporto.SetActive(false);
