@@ -245,11 +245,10 @@ public static class Scenes
 		controller.missionLoader = loader;
 		controller.missionMap = Obj("MapImage", map.transform, 0, 0, 8).transform;
 		controller.missionInfo = Obj("MissionInfo", map.transform, 0, 0, 0).transform;
-		string[] airports = { "SBRJ", "SBGL", "SDSK", "SDMC", "SBJR", "SBCB" };
 		controller.listOfAirportButtons = new Transform[6];
 		for (int i = 0; i < 6; i++)
 		{
-			controller.listOfAirportButtons[i] = Button("Airport" + airports[i], map.transform, -4.5f + 1.8f * i, 2.8f, 0.05f, 0.05f);
+			controller.listOfAirportButtons[i] = Button("Airport" + AirportCodes[i], map.transform, -4.5f + 1.8f * i, 2.8f, 0.05f, 0.05f);
 			controller.listOfAirportButtons[i].localScale = new Vector3(16, 16, 16);
 		}
 		controller.selectedMaterial = Mat("Selected", new Color(1, 0.8f, 0, 1));
